@@ -50,13 +50,15 @@ public class TurnTests
             "P 0 4 0 13 1\n" +  // 4: 8 and 5 match the garrison, 0 stay
             "P 0 5 0 10 1\n" +  // 5: my 5 and the enemy's 8 beat 10, the enemy keeps 3
             "P 0 6 0 10 1\n" +  // 6: the enemy's 5 and my 8 beat 10, so it is mine
+            "P 0 7 2 10 1\n" +  // 7: my 8 meet 10 and the enemy's 5 landing with them, 7 stay
             "F 2 5 0 0 1 1\nF 1 4 0 1 1 1\nF 2 12 0 2 1 1\n" +
             "F 1 8 0 3 2 2\nF 2 5 0 3 2 2\nF 1 8 0 4 2 2\nF 2 5 0 4 2 2\n" +
-            "F 1 5 0 5 3 3\nF 2 8 0 5 3 3\nF 2 5 0 6 3 3\nF 1 8 0 6 3 3\n");
+            "F 1 5 0 5 3 3\nF 2 8 0 5 3 3\nF 2 5 0 6 3 3\nF 1 8 0 6 3 3\n" +
+            "F 1 8 0 7 4 4\nF 2 5 0 7 4 4\n");
 
         List<Planet> notMine = Analyse.Gamestate(pw);
 
-        Assert.Equal(new[] { "0:2:15", "1:0:6", "2:2:7", "3:0:7", "4:0:0", "5:2:3" },
+        Assert.Equal(new[] { "0:2:15", "1:0:6", "2:2:7", "3:0:7", "4:0:0", "5:2:3", "7:2:7" },
             notMine.ConvertAll(X => X.PlanetID() + ":" + X.Owner() + ":" + X.NumShips()).OrderBy(X => X));
         Assert.Equal(10, pw.GetPlanet(0).NumShips());
     }
@@ -87,7 +89,7 @@ public class TurnTests
     [Fact]
     public void PosibleAttackAddsEnemyGrowthAndFailsWhenSourcesFallShort()
     {
-        // Needs 10 + 5, then growth 3 * 3, 3 * 4 and 3 * 5: the third order is needed for 51.
+        // Needs 10 + 5, then growth 3 * 3, 3 * 3 and 3 * 4: the third order is needed for 45.
         PosibleAttack enemy = AttackOn(new Planet(7, 2, 10, 3, 0, 0), 5, 1, 5, 20, 9, 50, 2, 10);
         Assert.True(enemy.Posible());
         Assert.Equal(9, enemy.calculateNeededRounds());

@@ -48,9 +48,10 @@ namespace Planetwar_bot
                 }
                 else
                 {
-                    // An opposing fleet landing on the same planet in the same turn is resolved
-                    // together with this one.
+                    // An opposing fleet of a third owner landing on the same planet in the same
+                    // turn is resolved together with this one; the owner's own fleet reinforces.
                     Fleet secundairyFleet = allFleets.Find(x => x.Owner() != currentFleet.Owner()
+                                                                && x.Owner() != destination.Owner()
                                                                 && x.TurnsRemaining() == currentFleet.TurnsRemaining()
                                                                 && x.DestinationPlanet() == currentFleet.DestinationPlanet());
 

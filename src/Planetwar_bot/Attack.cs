@@ -153,8 +153,8 @@ namespace Planetwar_bot
                 return null;
         }
         /// <summary>
-        /// Sends the full spare count of the nearest sources until their sum reaches the
-        /// destination's predicted ships. Each source used is removed from
+        /// Sends the full spare count of the nearest sources until their sum exceeds the
+        /// destination's predicted ships (a tie keeps the owner). Each source used is removed from
         /// GameState.availableAttackPlanets. A destination of -1 yields no orders.
         /// </summary>
         public static List<Order> calculteOrders(int destination, List<AttackPlanet> attackPlanets,PlanetWars pw, List<Planet> newPlanetStates)
@@ -165,7 +165,7 @@ namespace Planetwar_bot
             List<PlanetPair> nearestSources = findNearestPlanet(destination, attackPlanets, pw);
             int neededSum = newPlanetStates.Find(X=> X.PlanetID() == destination).NumShips();
             int sendingSum = 0;
-            while (sendingSum < neededSum)
+            while (sendingSum <= neededSum)
             {
                 PlanetPair attackInfo = nearestSources[0];
                 AttackPlanet attackForce = attackPlanets.First(X => X.PlanetId == attackInfo.source);

@@ -44,9 +44,9 @@ namespace Planetwar_bot
                 if (destination.Owner() >= 2)
                 {
                     // Adds the growth over only the turns since the previous closer order; e.g.
-                    // rate 3, orders at distances 2 then 5: +3*3, then +3*(5+1-2)=12.
+                    // rate 3, orders at distances 2 then 5: +3*3, then +3*(5+1-3)=9.
                     neededUnits += destination.GrowthRate() * (positem.Distance+1-totalDistanceCompensation);
-                    totalDistanceCompensation = positem.Distance;
+                    totalDistanceCompensation = positem.Distance+1;
                 }
                 neededRoundsBeforeArrive = positem.Distance;
                 totalUnits += positem.units;
