@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using Planetwar_bot;
 
 /// <summary>
 /// One turn's game state, parsed from the lines that Main buffered, and the orders sent back to
@@ -42,13 +43,13 @@ public class PlanetWars
 
     public List<Planet> Planets() { return planets; }
     public Planet GetPlanet(int planetID) { return planets[planetID]; }
-    public List<Planet> MyPlanets() { return planets.FindAll(X => X.Owner() == 1); }
-    public List<Planet> NotMyPlanets() { return planets.FindAll(X => X.Owner() != 1); }
+    public List<Planet> MyPlanets() { return planets.FindAll(X => X.Owner() == GameState.myID); }
+    public List<Planet> NotMyPlanets() { return planets.FindAll(X => X.Owner() != GameState.myID); }
     // Owner 2 and up is an enemy, as PosibleAttack reads owners.
-    public List<Planet> EnemyPlanets() { return planets.FindAll(X => X.Owner() >= 2); }
+    public List<Planet> EnemyPlanets() { return planets.FindAll(X => X.Owner() >= GameState.enemyId); }
     public List<Fleet> Fleets() { return fleets; }
-    public List<Fleet> MyFleets() { return fleets.FindAll(X => X.Owner() == 1); }
-    public List<Fleet> EnemyFleets() { return fleets.FindAll(X => X.Owner() >= 2); }
+    public List<Fleet> MyFleets() { return fleets.FindAll(X => X.Owner() == GameState.myID); }
+    public List<Fleet> EnemyFleets() { return fleets.FindAll(X => X.Owner() >= GameState.enemyId); }
 
     /// <summary>
     /// Turns between two planets: their Euclidean distance rounded up.

@@ -38,7 +38,7 @@ namespace Planetwar_bot
             List<Fleet> fleetNeededUnits = allFleets.FindAll(X=> X.DestinationPlanet() == planet.PlanetID());
             foreach (Fleet fleet in fleetNeededUnits)
             {
-                if (fleet.Owner() != 1) 
+                if (fleet.Owner() != GameState.myID) 
                     restUnits += fleet.NumShips();//opletellen
             }
             return restUnits;
@@ -143,7 +143,7 @@ namespace Planetwar_bot
 
                 foreach (PosibleAttack posibleAttack in posibleAttacks)
                 {
-                    if (posibleAttack.destination.Owner() >= 2)
+                    if (posibleAttack.destination.Owner() >= GameState.enemyId)
                     {
                         return posibleAttack;
                     }

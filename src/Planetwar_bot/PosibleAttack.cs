@@ -41,7 +41,7 @@ namespace Planetwar_bot
                 neededOrders.Add(positem);
                 // Owner 2 or higher is an enemy planet, which grows each turn; neutral and own
                 // planets do not.
-                if (destination.Owner() >= 2)
+                if (destination.Owner() >= GameState.enemyId)
                 {
                     // Adds the growth over only the turns since the previous closer order; e.g.
                     // rate 3, orders at distances 2 then 5: +3*3, then +3*(5+1-3)=9.
