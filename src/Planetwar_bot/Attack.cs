@@ -14,12 +14,11 @@ namespace Planetwar_bot
         public static List<AttackPlanet> findAttackplanets(List<Planet> myPlanets, List<Fleet> allFleets)
             {
                 List<AttackPlanet> availableAttackPlanetList = new List<AttackPlanet>();
-                List<Planet> sortedPlanets = new List<Planet>(myPlanets);
 
-                int restUnits = calculateSourceRest(sortedPlanets);
-                int minShipsForBeAnAttackPlanet = calculateAttackCreteria(sortedPlanets);
+                int restUnits = calculateSourceRest(myPlanets);
+                int minShipsForBeAnAttackPlanet = calculateAttackCreteria(myPlanets);
 
-                foreach (Planet planet in sortedPlanets.FindAll(X => (X.NumShips() >= minShipsForBeAnAttackPlanet) 
+                foreach (Planet planet in myPlanets.FindAll(X => (X.NumShips() >= minShipsForBeAnAttackPlanet) 
                     && ((X.NumShips() > neededUnits(X, allFleets, restUnits)))))
                 {
                     availableAttackPlanetList.Add(new AttackPlanet(planet.PlanetID(), planet.NumShips(), planet.NumShips() - neededUnits(planet, allFleets, restUnits)));
@@ -49,20 +48,20 @@ namespace Planetwar_bot
         /// there are three or fewer. The average is an integer first: 15 ships on 2 planets give 7,
         /// and 3.5 rounds to 4.
         /// </summary>
-        private static int calculateAttackCreteria(List<Planet> sortedPlanets)
+        private static int calculateAttackCreteria(List<Planet> myPlanets)
             {
                 int totalSource = 0;
                 int creteria;
-                if (sortedPlanets.Count == 0)
+                if (myPlanets.Count == 0)
                     return 0;
-                if (sortedPlanets.Count <= 3)
+                if (myPlanets.Count <= 3)
                 {
-                    for (int i = 0; i < sortedPlanets.Count; i++)
+                    for (int i = 0; i < myPlanets.Count; i++)
                     {
-                        totalSource += sortedPlanets[i].NumShips();
+                        totalSource += myPlanets[i].NumShips();
                     }
 
-                    creteria = (int)Math.Round(totalSource / sortedPlanets.Count * 0.5);
+                    creteria = (int)Math.Round(totalSource / myPlanets.Count * 0.5);
                
                 }
                 else
@@ -70,7 +69,7 @@ namespace Planetwar_bot
                     int total = 3;
                     for (int i = 0; i < total; i++)
                     {
-                        totalSource += sortedPlanets[i].NumShips();
+                        totalSource += myPlanets[i].NumShips();
                     }
                     creteria = (int)Math.Round(totalSource / total * 0.5);
                 }
@@ -199,8 +198,7 @@ namespace Planetwar_bot
         /// </summary>
         private static int calculateDestinationRest(List<Planet> myPlanets)
             {
-                List<Planet> newmyPlanet = new List<Planet>(myPlanets);
-                newmyPlanet = newmyPlanet.OrderBy(x => x.NumShips()).ToList();
+                List<Planet> newmyPlanet = myPlanets.OrderBy(x => x.NumShips()).ToList();
                 int rest = 3; //defencePlanet
                 int defenceForce = 0;
                 for (int i = 0; i < rest && i < newmyPlanet.Count; i++)
