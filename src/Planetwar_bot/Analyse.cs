@@ -117,7 +117,7 @@ namespace Planetwar_bot
                 currentPlanetOwners.Add(destination);
             }
             // Owner 1 is me; neutral and enemy planets remain.
-            currentPlanetOwners = currentPlanetOwners.FindAll(X => !(X.Owner() == GameState.myID)).ToList();
+            currentPlanetOwners = currentPlanetOwners.FindAll(X => !(X.Owner() == GameState.myID));
             return currentPlanetOwners;
         }
 
