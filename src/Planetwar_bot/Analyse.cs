@@ -126,41 +126,41 @@ namespace Planetwar_bot
         /// </summary>
         public static Tuple<int, int> screenEnemy(PlanetWars pw)
         {
-            int tmpCount = 0;
+            int totalShips = 0;
             int totalGrowthRate = 0;
             foreach (Fleet fleet in pw.EnemyFleets())
             {
-                tmpCount += fleet.NumShips();
+                totalShips += fleet.NumShips();
             }
 
             foreach (Planet planet in pw.EnemyPlanets())
             {
 
-                tmpCount += planet.NumShips();
+                totalShips += planet.NumShips();
                 totalGrowthRate += planet.GrowthRate();
             }
 
-            return Tuple.Create(tmpCount, totalGrowthRate);
+            return Tuple.Create(totalShips, totalGrowthRate);
         }
         /// <summary>
         /// The same totals for my own fleets and planets.
         /// </summary>
         public static Tuple<int, int> screenMe(PlanetWars pw)
         {
-            int tmpCount = 0;
+            int totalShips = 0;
             int totalGrowthRate = 0;
             foreach (Fleet fleet in pw.MyFleets())
             {
-                tmpCount += fleet.NumShips();
+                totalShips += fleet.NumShips();
             }
             foreach (Planet planet in pw.MyPlanets())
             {
-                tmpCount += planet.NumShips();
+                totalShips += planet.NumShips();
                 totalGrowthRate += planet.GrowthRate();
 
             }
 
-            return Tuple.Create(tmpCount, totalGrowthRate);
+            return Tuple.Create(totalShips, totalGrowthRate);
         }
 
     }
